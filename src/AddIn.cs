@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Runtime.InteropServices;
 using ExcelDna.Integration.CustomUI;
@@ -36,7 +35,7 @@ namespace SOLNENIA
         /// Each lifecycle event is forwarded only when the core exists; otherwise the call does
         /// nothing.
         /// </summary>
-        public override void OnConnection(object Application, ext_ConnectMode ConnectMode, object AddInInst, ref Array custom) => Shared.AddinCore()?.OnConnection(RuntimeHelpers.GetObjectValue(Application), ConnectMode, RuntimeHelpers.GetObjectValue(AddInInst), custom);
+        public override void OnConnection(object Application, ext_ConnectMode ConnectMode, object AddInInst, ref Array custom) => Shared.AddinCore()?.OnConnection(Application, ConnectMode, AddInInst, custom);
 
         public override void OnBeginShutdown(ref Array custom) => Shared.AddinCore()?.OnBeginShutdown(custom);
 
