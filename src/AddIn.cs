@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using Microsoft.VisualBasic.CompilerServices;
 using System.Runtime.InteropServices;
 using ExcelDna.Integration.CustomUI;
 using ExcelDna.Integration.Extensibility;
@@ -47,7 +46,7 @@ namespace SOLNENIA
         /// Only the workbook ribbon gets markup; any other ribbon ID gets an empty string, while a
         /// missing core yields null.
         /// </summary>
-        public override string GetCustomUI(string RibbonID) => Operators.CompareString(RibbonID, "Microsoft.Excel.Workbook", false) != 0 ? "" : Shared.AddinCore()?.RbTabs?.GetCustomUI(RibbonID);
+        public override string GetCustomUI(string RibbonID) => RibbonID != "Microsoft.Excel.Workbook" ? "" : Shared.AddinCore()?.RbTabs?.GetCustomUI(RibbonID);
 
         public void OnLoad(IRibbonUI rib) => Shared.AddinCore()?.RbTabs?.OnLoad(rib);
 
